@@ -13,13 +13,15 @@ namespace Galnorix.Web.Development
 
 		public string ReplaceContent(string content)
 		{
+			content = content.Replace("&","&amp;");
 			content = content.Replace(" ","&nbsp;");
 			content = content.Replace("<","&lt;");
 			content = content.Replace(">","&gt;");
+			content = content.Replace("\"","&quot;");
 			content = content.Replace("\n".ToString(),"<br>");
 
-			content = content.Replace("[lf:image]","<img src=");
-			content = content.Replace("[/lf:image]","></img>");
+			content = content.Replace("[lf:image]","<img src=\"");
+			content = content.Replace("[/lf:image]","\"></img>");
 			content = content.Replace("[lf:b]","<b>");
 			content = content.Replace("[/lf:b]","</b>");
 			content = content.Replace("[lf:red]","<font color='red'>");

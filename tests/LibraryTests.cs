@@ -12,8 +12,8 @@ namespace Galnorix.Web.Development
 		[Fact]
 		public void ReplaceContentEscapesTextAndMarksTagsUp()
 		{
-			Assert.Equal("<b>a&nbsp;&lt;i&gt;</b><br><font color='red'>r</font><font size=7>g</font><img src=p></img>",
-				new CoreClass().ReplaceContent("[lf:b]a <i>[/lf:b]\n[lf:red]r[/lf:red][lf:big]g[/lf:big][lf:image]p[/lf:image]"));
+			Assert.Equal("<b>a&nbsp;&quot;&lt;i&gt;</b><br><font color='red'>r</font><font size=7>g</font><img src=\"p&amp;q\"></img>",
+				new CoreClass().ReplaceContent("[lf:b]a \"<i>[/lf:b]\n[lf:red]r[/lf:red][lf:big]g[/lf:big][lf:image]p&q[/lf:image]"));
 		}
 
 		[Fact]
