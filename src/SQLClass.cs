@@ -63,7 +63,7 @@ namespace Galnorix.Web.Development
 					
 					for (j=0; j < oValues.Length; j++)
 					{
-						physicalPath = Server.HtmlEncode(oValues[j]);
+						physicalPath = oValues[j];
 					}
 				}
 			}
