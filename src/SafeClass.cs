@@ -11,7 +11,7 @@ namespace Galnorix.Web.Development
 		{
 		}
 
-		private static readonly byte[] Keys = new byte[] { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
+		private static readonly byte[] IV = new byte[] { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
 
 		public string EncryptDES(string encryptStr,string encryptKey)
 		{
@@ -21,11 +21,10 @@ namespace Galnorix.Web.Development
 
 
 				byte[] rgbKey = Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
-				byte[] rgbIV = Keys;
 				byte[] inputByteArray = Encoding.UTF8.GetBytes(encryptStr);
 				DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider();
 				MemoryStream mStream = new MemoryStream();
-				CryptoStream cStream = new CryptoStream(mStream, dCSP.CreateEncryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
+				CryptoStream cStream = new CryptoStream(mStream, dCSP.CreateEncryptor(rgbKey, IV), CryptoStreamMode.Write);
 				cStream.Write(inputByteArray, 0, inputByteArray.Length);
 				cStream.FlushFinalBlock();
 				return Convert.ToBase64String(mStream.ToArray());
@@ -41,11 +40,10 @@ namespace Galnorix.Web.Development
 			try 
 			{
 				byte[] rgbKey = Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
-				byte[] rgbIV = Keys;
 				byte[] inputByteArray = Convert.FromBase64String(decryptStr);
-				DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();
+				DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider();
 				MemoryStream mStream = new MemoryStream();
-				CryptoStream cStream = new CryptoStream(mStream, DCSP.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
+				CryptoStream cStream = new CryptoStream(mStream, dCSP.CreateDecryptor(rgbKey, IV), CryptoStreamMode.Write);
 				cStream.Write(inputByteArray, 0, inputByteArray.Length);
 				cStream.FlushFinalBlock();
 				return Encoding.UTF8.GetString(mStream.ToArray());
