@@ -18,7 +18,7 @@ namespace Galnorix.Web.Development
 			content = content.Replace("<","&lt;");
 			content = content.Replace(">","&gt;");
 			content = content.Replace("\"","&quot;");
-			content = content.Replace("\n".ToString(),"<br>");
+			content = content.Replace("\n","<br>");
 
 			content = content.Replace("[lf:image]","<img src=\"");
 			content = content.Replace("[/lf:image]","\"></img>");
