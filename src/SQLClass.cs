@@ -14,9 +14,8 @@ namespace Galnorix.Web.Development
 		{
 			GotDotNet.ApplicationBlocks.Data.AdoHelper helper = GotDotNet.ApplicationBlocks.Data.AdoHelper.CreateHelper(
 			"GotDotNet.ApplicationBlocks.Data","GotDotNet.ApplicationBlocks.Data.OleDb");
-			string cnn = ConnectionString;
 
-			IDataReader rdr = helper.ExecuteReader(cnn, CommandType.Text, sql);			
+			IDataReader rdr = helper.ExecuteReader(ConnectionString, CommandType.Text, sql);			
 			return rdr;		
 		}
 
@@ -24,8 +23,7 @@ namespace Galnorix.Web.Development
 		{
 			GotDotNet.ApplicationBlocks.Data.AdoHelper helper = GotDotNet.ApplicationBlocks.Data.AdoHelper.CreateHelper(
 			"GotDotNet.ApplicationBlocks.Data","GotDotNet.ApplicationBlocks.Data.OleDb");
-			string cnn = ConnectionString;
-			helper.ExecuteNonQuery(cnn,CommandType.Text,sql);	
+			helper.ExecuteNonQuery(ConnectionString,CommandType.Text,sql);	
 		}
 
 		public string GetXmlNodeValue(string name,string filepath)
